@@ -75,4 +75,11 @@ namespace WelbeVel.Data.Common
 	{
 		void Write<T>(string filePath, T objectToWrite, bool append = false)where T: new();
 	}
+
+	/// <summary>
+	/// Writes and reads objects in one storage format.
+	/// </summary>
+	public interface IWrapper : IWritable, IReadable
+	{
+	}
 }
