@@ -1,3 +1,4 @@
+using WelbeVel.Data.Binary;
 using WelbeVel.Data.XML;
 
 namespace WelbeVel.Data.Common
@@ -9,7 +10,7 @@ namespace WelbeVel.Data.Common
 	{
 		public IWrapper GetWrapper(DataType dataType)
 		{
-			return dataType == DataType.XML ? new XMLWrapper() : null;
+			return dataType == DataType.XML ? (IWrapper)new XMLWrapper() : new BinaryWrapper();
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using WelbeVel.Data.Common;
 using WelbeVel.Data.UnityCommon;
@@ -11,6 +12,7 @@ using Xunit;
 
 namespace WelbeVel.Data.Tests
 {
+	[Serializable]
 	public class Saved
 	{
 		public string Name;
@@ -58,6 +60,22 @@ namespace WelbeVel.Data.Tests
 			Assert.Equal("ada", read.Name);
 			Assert.Equal(new[] { 3, 5 }, read.Scores);
 			Assert.Equal("ada", ((Saved)manager.Read(typeof(Saved))).Name);
+		}
+
+		[Fact]
+		public void BinaryWriteReplacesTheDatFileAndReadsItBack()
+		{
+			DataManager manager = DataManager.Instance;
+			// As Unity's serializer fills a [SerializeField] field from the inspector.
+			typeof(DataManager).GetField("_dataType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(manager, DataType.Binary);
+			manager.Instantiation("save", _assetDatabase);
+			manager.Write(new Saved { Name = "old" });
+			manager.Write(new Saved { Name = "ada", Scores = { 3, 5 } });
+
+			Assert.NotEqual((byte)'<', File.ReadAllBytes(_dataPath + "/Resources/save.dat")[0]);
+			Saved read = manager.Read<Saved>();
+			Assert.Equal("ada", read.Name);
+			Assert.Equal(new[] { 3, 5 }, read.Scores);
 		}
 
 		[Fact]
