@@ -114,7 +114,7 @@ namespace WelbeVel.Data.UnityCommon
         {
             DontDestroyOnLoad(this);
 
-            if (_instance != null)
+            if (_instance != null && _instance != this)
                 Destroy(gameObject);
 
             if (_instance == null)

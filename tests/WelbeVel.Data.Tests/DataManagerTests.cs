@@ -91,12 +91,20 @@ namespace WelbeVel.Data.Tests
 		}
 
 		[Fact]
-		public void AwakeDestroysALaterDataManager()
+		public void AwakeDestroysALaterDataManagerButKeepsItself()
 		{
 			DataManager first = DataManager.Instance;
 			DataManager second = new GameObject("Other").AddComponent<DataManager>();
 
 			Assert.True(second == null);
+			Assert.Same(first, DataManager.Instance);
+
+			// A scene's component that another script finds through Instance before its own Awake runs.
+			FieldInfo instance = typeof(DataManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+			instance.SetValue(null, null);
+			Assert.Same(first, DataManager.Instance);
+			typeof(DataManager).GetMethod("Awake", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first, null);
+			Assert.True(first != null);
 			Assert.Same(first, DataManager.Instance);
 		}
 	}
