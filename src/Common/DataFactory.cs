@@ -10,7 +10,7 @@ namespace WelbeVel.Data.Common
 	{
 		public IWrapper GetWrapper(DataType dataType)
 		{
-			return dataType == DataType.XML ? (IWrapper)new XMLWrapper() : new BinaryWrapper();
+			return dataType == DataType.XML ? new XMLWrapper() : new BinaryWrapper();
 		}
 	}
 }
