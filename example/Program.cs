@@ -15,7 +15,7 @@ if (args.Length < 2)
 	return 1;
 }
 string fileName = args[0];
-DataType dataType = (DataType)Enum.Parse(typeof(DataType), args[1], true);
+DataType dataType = Enum.Parse<DataType>(args[1], true);
 string path = Application.dataPath + "/Resources/" + fileName + (dataType == DataType.XML ? ".xml" : ".dat");
 Directory.CreateDirectory(Application.dataPath + "/Resources");
 
